@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameServiceController : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+}
