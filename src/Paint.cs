@@ -33,7 +33,23 @@ public class Paint : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        
+        TestPunch();
+        if (coinObj.activeSelf)
+        {
+            coinObj.SetActive(false);
+            GamePlayManager.s_Instance.COIN++;
+        }
+
+        if (status == TypePaint.NoColor)
+        {
+            SetStatus();
+            objEffect.SetActive(true);
+            Invoke("InvokeChangeColor", 0.1f);
+        }
+        else
+        {
+            Invoke("InvokeGameOver", 0.1f);
+        }
     }
 
 

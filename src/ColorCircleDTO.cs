@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ColorCircleDTO
+{
+    public int id;
+    public Color colorMain;
+    public Color colorCover;
+}

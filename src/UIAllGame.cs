@@ -1,0 +1,4 @@
+public class UIAllGame : SingletonParent<UIAllGame>
+{
+    public PanelUniTest panelUniTest;
+}
