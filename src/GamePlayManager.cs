@@ -125,7 +125,7 @@ public class GamePlayManager : SingletonOneScene<GamePlayManager>
         objInGame.gameObject.SetActive(false);
         UIGamePlay.s_Instance.panelMain.gameObject.SetActive(false);
         UIGamePlay.s_Instance.panelGameOver.gameObject.SetActive(true);
-        SingletonOneScene<PanelGameOver>.s_Instance.EnableBtns();
+        UIGamePlay.s_Instance.panelGameOver.EnableBtns();
 
         UtilsGame.isBonusMode = false;
     }
@@ -139,7 +139,7 @@ public class GamePlayManager : SingletonOneScene<GamePlayManager>
     public void RestartGame()
     {
         UtilsGame.isRestartGame = true;
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)UtilsGame.TYPESCENE.HomeScene);
     }
 
     public void PlayOn()
