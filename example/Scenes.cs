@@ -38,7 +38,7 @@ public static class Scenes
         loading.imgBackground = Picture("LoadingBackground", loading.transform, "background");
         loading.fillImg = Picture("LoadingFill", loading.transform, "fill");
         loading.loadingText = Label("LoadingText", loading.transform);
-        Btn("Reload", uniTest.transform, () => loading.LoadScene(1));
+        Btn("Reload", uniTest.transform, () => loading.LoadScene((int)UtilsGame.TYPESCENE.HomeScene));
     }
 
     static void Home()
